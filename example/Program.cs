@@ -1,0 +1,11 @@
+#:project ../src/StageProgression.csproj
+// The host's part: loads the plugin, plays a run's stages. Arguments: difficulty index 0-2, players, stages.
+using RoR2;
+
+new StageProgression.Plugin().Awake();
+var run = new Run { selectedDifficulty = (DifficultyIndex)int.Parse(args[0]), participatingPlayerCount = int.Parse(args[1]) };
+for (run.stageClearCount = 0; run.stageClearCount <= int.Parse(args[2]); run.stageClearCount++)
+{
+    run.RecalculateDifficultyCoefficent();
+    Console.WriteLine($"Stage {run.stageClearCount + 1}: difficulty {run.difficultyCoefficient:F2}, level {run.ambientLevelFloor}");
+}
