@@ -21,14 +21,13 @@ namespace StageProgression
             // rewrite of run method
             On.RoR2.Run.RecalculateDifficultyCoefficent += delegate (On.RoR2.Run.orig_RecalculateDifficultyCoefficent orig, Run self)
             {
-                DifficultyDef difficultyDef = DifficultyCatalog.GetDifficultyDef(self.selectedDifficulty);
-                float scalingValue = difficultyDef.scalingValue;
+                float scalingValue = DifficultyCatalog.GetDifficultyDef(self.selectedDifficulty).scalingValue;
                 int stageClearCount = self.stageClearCount;
                 int participatingPlayerCount = self.participatingPlayerCount;
                 float x = 0f;
                 x += 2.25f * scalingValue * 0.5f / 3f; // start of run scaling
-                float num = (float)participatingPlayerCount * 0.3f + 0.7f;
-                float num2 = (1f + 0.025f * (float)(stageClearCount - 1)) * (float)stageClearCount * 1.25f;
+                float num = participatingPlayerCount * 0.3f + 0.7f;
+                float num2 = (1f + 0.025f * (stageClearCount - 1)) * stageClearCount * 1.25f;
                 x += num2 * scalingValue * num / 3f; // progression scaling
                 x = Mathf.Min(x, Run.ambientLevelCap);
                 self.difficultyCoefficient = x;
