@@ -1,5 +1,5 @@
 #:project ../src/StageProgression.csproj
-// The host's part: loads the plugin, plays a run's stages. Arguments: difficulty index 0-2, players, stages.
+// The host's part: loads the plugin, plays a run's stages.
 using RoR2;
 
 new StageProgression.Plugin().Awake();
