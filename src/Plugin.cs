@@ -24,21 +24,21 @@ namespace StageProgression
                 float scalingValue = DifficultyCatalog.GetDifficultyDef(self.selectedDifficulty).scalingValue;
                 int stageClearCount = self.stageClearCount;
                 int participatingPlayerCount = self.participatingPlayerCount;
-                float x = 0f;
-                x += 2.25f * scalingValue * 0.5f / 3f; // start of run scaling
-                float num = participatingPlayerCount * 0.3f + 0.7f;
-                float num2 = (1f + 0.025f * (stageClearCount - 1)) * stageClearCount * 1.25f;
-                x += num2 * scalingValue * num / 3f; // progression scaling
-                x = Mathf.Min(x, Run.ambientLevelCap);
-                self.difficultyCoefficient = x;
-                self.compensatedDifficultyCoefficient = x;
-                self.ambientLevel = x / 0.33f;
-                int num3 = Mathf.FloorToInt(self.ambientLevel);
-                if (num3 != 0 && num3 > self.ambientLevelFloor)
+                float difficulty = 0f;
+                difficulty += 2.25f * scalingValue * 0.5f / 3f; // start of run scaling
+                float playerFactor = participatingPlayerCount * 0.3f + 0.7f;
+                float stageFactor = (1f + 0.025f * (stageClearCount - 1)) * stageClearCount * 1.25f;
+                difficulty += stageFactor * scalingValue * playerFactor / 3f; // progression scaling
+                difficulty = Mathf.Min(difficulty, Run.ambientLevelCap);
+                self.difficultyCoefficient = difficulty;
+                self.compensatedDifficultyCoefficient = difficulty;
+                self.ambientLevel = difficulty / 0.33f;
+                int levelFloor = Mathf.FloorToInt(self.ambientLevel);
+                if (levelFloor != 0 && levelFloor > self.ambientLevelFloor)
                 {
                     self.OnAmbientLevelUp();
                 }
-                self.ambientLevelFloor = num3;
+                self.ambientLevelFloor = levelFloor;
             };
         }
     }
